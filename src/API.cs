@@ -15,7 +15,7 @@ namespace MxNet2DotNet
         /// <returns>MatrixAPI Error Code</returns>
         public short Init()
         {
-            var result = MxNet2DotNet.Module1.rInit_MatrixAPI();
+            var result = Module1.rInit_MatrixAPI();
             // Keeps this instance reachable until the native call has returned, so it cannot be
             // collected while the call is still running.
             GC.KeepAlive(this);
@@ -28,7 +28,7 @@ namespace MxNet2DotNet
         /// <returns>MatrixAPI Error Code</returns>
         public short Release()
         {
-            var result = MxNet2DotNet.Module1.rRelease_MatrixAPI();
+            var result = Module1.rRelease_MatrixAPI();
             GC.KeepAlive(this);
             return result;
         }
@@ -41,7 +41,7 @@ namespace MxNet2DotNet
         {
             // The trailing 85 is the same fixed argument passed to every per-dongle call in this
             // class; change it everywhere together or the calls will disagree.
-            var result = MxNet2DotNet.Module1.rDongle_Count(85);
+            var result = Module1.rDongle_Count(85);
             GC.KeepAlive(this);
             return result;
         }
@@ -52,7 +52,7 @@ namespace MxNet2DotNet
         /// <returns>API version as integer</returns>
         public int VersionAPI()
         {
-            var result = MxNet2DotNet.Module1.rGetVersionAPI();
+            var result = Module1.rGetVersionAPI();
             GC.KeepAlive(this);
             return result;
         }
@@ -63,7 +63,7 @@ namespace MxNet2DotNet
         /// <returns>DRV_USB version as integer</returns>
         public int VersionDRV_USB()
         {
-            var result = MxNet2DotNet.Module1.rGetVersionDRV_USB();
+            var result = Module1.rGetVersionDRV_USB();
             GC.KeepAlive(this);
             return result;
         }
@@ -76,7 +76,7 @@ namespace MxNet2DotNet
         {
             // dngNr goes through unchecked; this wrapper does not guard against negative values or
             // numbers beyond Count().
-            var result = MxNet2DotNet.Module1.rDongle_MemSize(dngNr, 85);
+            var result = Module1.rDongle_MemSize(dngNr, 85);
             GC.KeepAlive(this);
             return result;
         }
@@ -87,7 +87,7 @@ namespace MxNet2DotNet
         /// <param name="dngNr">dongle number</param>
         public int Model(short dngNr)
         {
-            var result = MxNet2DotNet.Module1.rDongle_Model(dngNr, 85);
+            var result = Module1.rDongle_Model(dngNr, 85);
             GC.KeepAlive(this);
             return result;
         }
@@ -98,7 +98,7 @@ namespace MxNet2DotNet
         /// <param name="dngNr">dongle number</param>
         public int Version(short dngNr)
         {
-            var result = MxNet2DotNet.Module1.rDongle_Version(dngNr, 85);
+            var result = Module1.rDongle_Version(dngNr, 85);
             GC.KeepAlive(this);
             return result;
         }
@@ -108,7 +108,7 @@ namespace MxNet2DotNet
         {
             // The int dongle number is narrowed to short without a check, so out-of-range values
             // wrap instead of failing, e.g. 65536 becomes 0 and 32768 becomes -32768.
-            var result = MxNet2DotNet.Module1.rDongle_ReadSerNr(UserCode, (short)dngNr, 85);
+            var result = Module1.rDongle_ReadSerNr(UserCode, (short)dngNr, 85);
             GC.KeepAlive(this);
             return result;
         }
@@ -130,7 +130,7 @@ namespace MxNet2DotNet
         {
             // The result is passed through without mapping, so callers compare against the raw
             // codes 0 to 3 listed above.
-            var result = MxNet2DotNet.Module1.rDongle_GetKeyFlag(UserCode, dngNr, 85);
+            var result = Module1.rDongle_GetKeyFlag(UserCode, dngNr, 85);
             GC.KeepAlive(this);
             return result;
         }
@@ -144,7 +144,7 @@ namespace MxNet2DotNet
         /// be just one dongle or even zero.  See also function Count().</param>
         public short GetDriverFlag(int UserCode, short dngNr)
         {
-            var result = MxNet2DotNet.Module1.rDongle_GetDriverFlag(UserCode, dngNr, 85);
+            var result = Module1.rDongle_GetDriverFlag(UserCode, dngNr, 85);
             GC.KeepAlive(this);
             return result;
         }
@@ -162,7 +162,7 @@ namespace MxNet2DotNet
         {
             // Unlike the dongle queries, this call takes no dongle number and no fixed trailing
             // argument; only the category is sent.
-            var result = MxNet2DotNet.Module1.rGetConfig_MatrixNet(category);
+            var result = Module1.rGetConfig_MatrixNet(category);
             GC.KeepAlive(this);
             return result;
         }
@@ -178,7 +178,7 @@ namespace MxNet2DotNet
         {
             // A successful LogIn holds a reservation on appSlot; pair it with LogOut using the
             // same UserCode, appSlot and dngNr so the licence is handed back.
-            var result = MxNet2DotNet.Module1.rLogIn_MatrixNet(UserCode, appSlot, dngNr);
+            var result = Module1.rLogIn_MatrixNet(UserCode, appSlot, dngNr);
             GC.KeepAlive(this);
             return result;
         }
@@ -194,7 +194,7 @@ namespace MxNet2DotNet
         {
             // Must match the arguments of the earlier LogIn, otherwise a different reservation is
             // addressed.
-            var result = MxNet2DotNet.Module1.rLogOut_MatrixNet(UserCode, appSlot, dngNr);
+            var result = Module1.rLogOut_MatrixNet(UserCode, appSlot, dngNr);
             GC.KeepAlive(this);
             return result;
         }
@@ -208,7 +208,7 @@ namespace MxNet2DotNet
         {
             // No range check here; a port outside 1024 to 65535 reaches the native call exactly as
             // given.
-            var result = MxNet2DotNet.Module1.MxNet_SetPort(port);
+            var result = Module1.MxNet_SetPort(port);
             GC.KeepAlive(this);
             return result;
         }
@@ -250,7 +250,7 @@ namespace MxNet2DotNet
         {
             // The native result is discarded, so a failed reset cannot be detected by the caller,
             // and no GC.KeepAlive follows the call as it does elsewhere.
-            MxNet2DotNet.Module1.Reset_MatrixAPI();
+            Module1.Reset_MatrixAPI();
         }
     }
 }
