@@ -1,4 +1,3 @@
-using MxNet2DotNet;
 using Xunit;
 
 namespace MxNet2DotNet.Tests
